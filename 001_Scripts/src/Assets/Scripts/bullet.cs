@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class bullet : MonoBehaviour {
+
+	public bullet() {
+	}
+
+	public virtual void Main() {
+	}
+}

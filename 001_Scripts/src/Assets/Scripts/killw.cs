@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class killw : MonoBehaviour {
+
+	public killw() {
+	}
+
+	public virtual void Main() {
+	}
+}
