@@ -1,12 +1,20 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 // One test a job of ../shared/GAME.md, through the example's scene, then the branches the jobs rest on.
 public class JobTests {
+	// A new launch: the scripts' static fields start again from 0, as in a new process.
+	static Game New() {
+		foreach (var f in typeof(start).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public)))
+			f.SetValue(null, 0);
+		return new Game();
+	}
+
 	static Game Home() {
-		var g = new Game();
+		var g = New();
 		g.Run("touch");
 		g.Run("frames 1");
 		return g;
@@ -24,7 +32,7 @@ public class JobTests {
 
 	[Fact]
 	public void HomeScreenShowsSavedScores() {
-		var g = new Game();
+		var g = New();
 		PlayerPrefs.SetInt("Ghs", 42);
 		PlayerPrefs.SetInt("tc", 7);
 		g.Run("touch");
@@ -243,7 +251,7 @@ public class JobTests {
 
 	[Fact]
 	public void IntroRunsItsTimelineUntilTheFirstTouch() {
-		var g = new Game();
+		var g = New();
 		Animation Clip(string name) => Game.Find(name)?.GetComponent<Animation>();
 		Assert.StartsWith("intro  |", g.Run("frames 80"));
 		Assert.Equal(new[] { "copter", "plane" }, new[] { Clip("copter").current, Clip("plane").current });
@@ -267,12 +275,12 @@ public class JobTests {
 
 	[Fact]
 	public void FpsTextShowsTheRateSetFPSSets() {
-		Assert.Contains("fps 30", new Game().Run("frames 31"));
+		Assert.Contains("fps 30", New().Run("frames 31"));
 	}
 
 	[Fact]
 	public void ViewerOrbitsItsTargetLookingAtItAndButtonsPlayClips() {
-		var g = new Game();
+		var g = New();
 		var target = g.allosaurus.transform.position;
 		g.Run("frames 1");
 		var a = g.viewer.position - target;
