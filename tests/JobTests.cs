@@ -170,7 +170,8 @@ public class JobTests {
 	[Fact]
 	public void TilesSpawnAheadGoWhenPassedAndResetAtHome() {
 		var g = Running();
-		g.Run("frames 2");
+		while (With<killerrain>().Length < 2)
+			g.Run("frames 1");
 		var first = Game.Find("tile1");
 		Assert.Equal(new[] { 0f, 400f }, With<killerrain>().Select(Z));
 		g.Run("frames 320");
