@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class fps : MonoBehaviour {
@@ -29,11 +28,11 @@ public class fps : MonoBehaviour {
 		}
 		else
 		{
-			m_lastFramerate = UnityBuiltins.parseFloat((m_frameCounter / m_timeCounter));
+			m_lastFramerate = m_frameCounter / m_timeCounter;
 			m_frameCounter = 0;
 			m_timeCounter = 0;
 		}
-		aj.text = ("" + UnityBuiltins.parseInt(m_lastFramerate));
+		aj.text = "" + (int)m_lastFramerate;
 	}
 
 	public virtual void Main() {

@@ -23,8 +23,8 @@ public class gesturedetection2 : MonoBehaviour
     
     public AudioClip s;
     
-    public virtual void  updateSwipe ( object right  ){
-		if (Boo.Lang.Runtime.RuntimeServices.ToBool(right)) {
+    public virtual void  updateSwipe ( bool right  ){
+		if (right) {
 			p++;
 			StartCoroutine_Auto(jumpObject(transform,
 				transform.position,
@@ -116,7 +116,7 @@ public class gesturedetection2 : MonoBehaviour
 							if (!(Mathf.Sign(((float)(touch.position.x - startPos.x))) >= (float)0)) {
 								if (!moving) {
 									moving = (bool)true;
-									updateSwipe((bool)(bool)false);
+									updateSwipe(false);
 								}
 							}
 						}
@@ -128,7 +128,7 @@ public class gesturedetection2 : MonoBehaviour
 							if (!(Mathf.Sign(((float)(touch.position.x - startPos.x))) <= (float)0)) {
 								if (!moving) {
 									moving = (bool)true;
-									updateSwipe((bool)(bool)true);
+									updateSwipe(true);
 								}
 							}
 						}

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using UnityScript.Lang; using System.Linq;
 
 [System.Serializable]
 public class start : MonoBehaviour
@@ -130,14 +129,14 @@ public class start : MonoBehaviour
     
     public virtual void  Update (){
 		if (pos == (int)1) {
-			n = UnityBuiltins.parseInt((transform.position.z / (float)300));
+			n = (int)(transform.position.z / 300);
 			if (n > c && speed < (int)40) {
 				c = n;
 				speed++;
 			}
 			transform.Translate(Vector3.forward * Time.deltaTime * ((float)speed));
-			scorev.text = "score : "+ UnityBuiltins.parseInt(transform.position.z);
-			hs = UnityBuiltins.parseInt(transform.position.z);
+			scorev.text = "score : " + (int)transform.position.z;
+			hs = (int)transform.position.z;
 		}
 		else {
 			if (pos == (int)2) {
@@ -146,7 +145,7 @@ public class start : MonoBehaviour
 					scoreb.transform.GetComponent<Animation>().Play("s2");
 					if (!(PlayerPrefs.GetInt("Ghs",
 						(int)0) >= hs)) {
-						PlayerPrefs.SetInt("Ghs", UnityBuiltins.parseInt(hs));
+						PlayerPrefs.SetInt("Ghs", (int)hs);
 					}
 					PlayerPrefs.SetInt("tc",
 						PlayerPrefs.GetInt("tc",
