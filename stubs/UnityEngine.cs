@@ -206,7 +206,6 @@ namespace UnityEngine {
 		internal bool started;
 		internal override Component Copy() { var b = (MonoBehaviour)base.Copy(); b.started = false; return b; }
 		public void StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
-		public void StartCoroutine_Auto(IEnumerator routine) => Engine.Run(this, routine);
 	}
 
 	public class AnimationState {

@@ -26,7 +26,7 @@ public class gesturedetection2 : MonoBehaviour
     public virtual void  updateSwipe ( bool right  ){
 		if (right) {
 			p++;
-			StartCoroutine_Auto(jumpObject(transform,
+			StartCoroutine(jumpObject(transform,
 				transform.position,
 				new Vector3(((float)(transform.position.x + (float)3.5)),
 					transform.position.y,
@@ -35,7 +35,7 @@ public class gesturedetection2 : MonoBehaviour
 		}
 		else {
 			p--;
-			StartCoroutine_Auto(jumpObject(transform,
+			StartCoroutine(jumpObject(transform,
 				transform.position,
 				new Vector3(((float)(transform.position.x - (float)3.5)),
 					transform.position.y,
