@@ -22,25 +22,25 @@ public class cutscene : MonoBehaviour {
 	}
 
 	public virtual IEnumerator b() {
-		yield return (object) new WaitForSeconds(2.8f);
+		yield return new WaitForSeconds(2.8f);
 		d1.parent = plane.transform;
 		d2.parent = plane.transform;
 		cam.GetComponent<Animation>().Play("c1");
 		Instantiate(e1, pott.transform.position, Quaternion.Euler(0, 0, 0));
 		Instantiate(e2, pott.transform.position, Quaternion.Euler(0, 0, 0));
-		yield return (object) new WaitForSeconds(2);
-		yield return (object) new WaitForSeconds(1);
+		yield return new WaitForSeconds(2);
+		yield return new WaitForSeconds(1);
 		dd.GetComponent<Animation>().Play("d");
 		d.GetComponent<Animation>()["Allosaurus_Jump"].speed = 0.7f;
 		d.GetComponent<Animation>().CrossFade("Allosaurus_Jump");
 		d.GetComponent<Animation>().CrossFadeQueued("Allosaurus_IdleAggressive");
-		yield return (object) new WaitForSeconds(1);
+		yield return new WaitForSeconds(1);
 		Instantiate(e1, copter.transform.position, Quaternion.Euler(0, 0, 0));
 		Instantiate(e2, copter.transform.position, Quaternion.Euler(0, 0, 0));
 		copter.GetComponent<Animation>().Play("copter2");
-		yield return (object) new WaitForSeconds(1);
+		yield return new WaitForSeconds(1);
 		Destroy(copter);
-		yield return (object) new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(0.5f);
 		h2.gameObject.active = true;
 		cam.transform.GetComponent<Animation>().Play("c2");
 		yield break;

@@ -11,7 +11,7 @@ public class hell : MonoBehaviour {
 	}
 
 	public virtual IEnumerator Start() {
-		yield return (object) new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(0.5f);
 		Instantiate(e, transform.position, Quaternion.Euler(0, 0, 0));
 		Instantiate(e1, transform.position, Quaternion.Euler(0, 0, 0));
 		yield break;

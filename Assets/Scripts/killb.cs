@@ -15,7 +15,7 @@ public class killb : MonoBehaviour {
 	public virtual IEnumerator OnTriggerEnter(Collider o) {
 		if (o.transform.name == "Bip01 Pelvis")
 		{
-			yield return (object) new WaitForSeconds(2);
+			yield return new WaitForSeconds(2);
 			Destroy(e);
 		}
 		yield break;

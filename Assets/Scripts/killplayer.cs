@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using UnityEngine.UI;
 
 [System.Serializable]
@@ -39,7 +38,7 @@ public class killplayer : MonoBehaviour {
 			o.transform.GetComponent<Collider>().enabled = false;
 			start.pos = 2;
 			eric.transform.GetComponent<Animation>().CrossFade("death2");
-			yield return (object) new WaitForSeconds(1);
+			yield return new WaitForSeconds(1);
 			start.npos = 2;
 		}
 		else if (o.transform.name.StartsWith("ob"))
@@ -49,7 +48,7 @@ public class killplayer : MonoBehaviour {
 			o.transform.GetComponent<Collider>().enabled = false;
 			start.pos = 2;
 			eric.transform.GetComponent<Animation>().CrossFade("death2");
-			yield return (object) new WaitForSeconds(1);
+			yield return new WaitForSeconds(1);
 			start.npos = 2;
 		}
 		else if (o.transform.name.StartsWith("att"))
@@ -61,7 +60,7 @@ public class killplayer : MonoBehaviour {
 				o.transform.GetComponent<Collider>().enabled = false;
 				start.pos = 2;
 				eric.transform.GetComponent<Animation>().CrossFade("death2");
-				yield return (object) new WaitForSeconds(1);
+				yield return new WaitForSeconds(1);
 				start.npos = 2;
 			}
 			else

@@ -23,7 +23,7 @@ public class whal : MonoBehaviour {
 		if (o.transform.name == "Bip01 Pelvis")
 		{
 			transform.GetComponent<Animation>().CrossFade("dive");
-			yield return (object) new WaitForSeconds(0.5f);
+			yield return new WaitForSeconds(0.5f);
 			StartCoroutine(jumpObject(transform, transform.position, new Vector3(transform.position.x, transform.position.y - 1, transform.position.z - 1), 1));
 		}
 		yield break;

@@ -15,9 +15,9 @@ public class gesturedetection2 : MonoBehaviour
     public Transform eric;
     public Transform bigc;
 	[System.NonSerialized]
-    public static int p = (int)0;
+    public static int p = 0;
     
-    public bool moving = (bool)false;
+    public bool moving = false;
     
     public AudioClip j;
     
@@ -60,15 +60,15 @@ public class gesturedetection2 : MonoBehaviour
 	}
     
     public virtual void  Update (){
-		if (start.npos == (int)1) {
-			p = (int)0;
+		if (start.npos == 1) {
+			p = 0;
 		}
-		if (Input.touchCount > (int)0 && start.pos == (int)1) {
+		if (Input.touchCount > 0 && start.pos == 1) {
 			Touch touch = Input.touches[0];
 			switch (touch.phase) {
 			case TouchPhase.Began:
 				startTime = Time.time;
-				moving = (bool)false;
+				moving = false;
 				startPos = touch.position;
 				break;
 			case TouchPhase.Moved:
@@ -77,9 +77,9 @@ public class gesturedetection2 : MonoBehaviour
 					if (!(swipeDist <= minSwipeDistance)) {
 						if (!(Mathf.Sign(((float)(touch.position.y - startPos.y))) <= (float)0)) {
 							if (!moving) {
-								if (((start.pos == (int)1) || start.npos == (int)97)) {
+								if (((start.pos == 1) || start.npos == 97)) {
 									if (!eric.transform.GetComponent<Animation>().IsPlaying("jump")) {
-										moving = (bool)true;
+										moving = true;
 										GetComponent<AudioSource>().PlayOneShot(j);
 										bigc.GetComponent<Animation>().Play("jump");
 										eric.GetComponent<Animation>()["jump"].speed = (float)1.2;
@@ -95,9 +95,9 @@ public class gesturedetection2 : MonoBehaviour
 					if (!(swipeDist <= minSwipeDistance)) {
 						if (!(Mathf.Sign(((float)(touch.position.y - startPos.y))) >= (float)0)) {
 							if (!moving) {
-								if (((start.pos == (int)1) || start.npos == (int)97)) {
+								if (((start.pos == 1) || start.npos == 97)) {
 									if (!eric.transform.GetComponent<Animation>().IsPlaying("attack")) {
-										moving = (bool)true;
+										moving = true;
 										GetComponent<AudioSource>().PlayOneShot(s);
 										bigc.transform.localPosition = new Vector3((float)0,
 											(float)0,
@@ -110,24 +110,24 @@ public class gesturedetection2 : MonoBehaviour
 						}
 					}
 				}
-				if (p >= (int)0) {
+				if (p >= 0) {
 					if (!(Mathf.Abs(((float)(touch.position.y - startPos.y))) >= comfortZoneHorizontalSwipe)) {
 						if (!(swipeDist <= minSwipeDistance)) {
 							if (!(Mathf.Sign(((float)(touch.position.x - startPos.x))) >= (float)0)) {
 								if (!moving) {
-									moving = (bool)true;
+									moving = true;
 									updateSwipe(false);
 								}
 							}
 						}
 					}
 				}
-				if (p <= (int)0) {
+				if (p <= 0) {
 					if (!(Mathf.Abs(((float)(touch.position.y - startPos.y))) >= comfortZoneHorizontalSwipe)) {
 						if (!(swipeDist <= minSwipeDistance)) {
 							if (!(Mathf.Sign(((float)(touch.position.x - startPos.x))) <= (float)0)) {
 								if (!moving) {
-									moving = (bool)true;
+									moving = true;
 									updateSwipe(true);
 								}
 							}

@@ -3,33 +3,33 @@ using System.Collections;
 [System.Serializable]
 public class bear : MonoBehaviour
 {
-	[System.NonSerialized]	public static int s = (int)0;
+	[System.NonSerialized]	public static int s = 0;
 	public Transform an;
-	public bool once = (bool)false;
+	public bool once = false;
 	
 	public virtual void  Start (){
-		s = (int)3;
-		once = (bool)true;
+		s = 3;
+		once = true;
 	}
 	
 	public virtual IEnumerator  y (){
 		yield return new WaitForSeconds((float)3);
-		once = (bool)true;
+		once = true;
 	}
 	
 	public virtual void  OnTriggerEnter ( Collider o  ){
 		if (o.transform.name.StartsWith("attack")) {
 			an.transform.GetComponent<Animation>().CrossFade("attack");
 			an.transform.GetComponent<Animation>().CrossFadeQueued("idle");
-			once = (bool)false;
+			once = false;
 		}
 	}
 	
 	public virtual void  Update (){
-		if (start.pos == (int)2 && once) {
-			s = (int)0;
+		if (start.pos == 2 && once) {
+			s = 0;
 			an.transform.GetComponent<Animation>().CrossFade("idle");
-			once = (bool)false;
+			once = false;
 		}
 		transform.Translate(Vector3.forward * Time.deltaTime * ((float)s));
 	}

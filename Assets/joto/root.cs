@@ -6,13 +6,13 @@ using System.Collections;
 public class start : MonoBehaviour
 {
     [System.NonSerialized]
-    public static int pos = (int)0;
+    public static int pos = 0;
     [System.NonSerialized]
-    public static int npos = (int)0;
+    public static int npos = 0;
     [System.NonSerialized]
-    public static int speed = (int)0;
+    public static int speed = 0;
     [System.NonSerialized]
-    public static int coinno = (int)0;
+    public static int coinno = 0;
     public GameObject tap;
     public Transform scoreb;
     public Text scorev;
@@ -24,11 +24,11 @@ public class start : MonoBehaviour
     public Transform bigc;
     public Transform cam;
     [System.NonSerialized]
-    public static int i = (int)0;
-    public int f = (int)0;
-    public int c = (int)0;
+    public static int i = 0;
+    public int f = 0;
+    public int c = 0;
     
-    public int n = (int)0;
+    public int n = 0;
     public AudioClip s;
     
     public virtual IEnumerator  jumpObject ( Transform thisTransform  ,  Vector3 startPos  ,  Vector3 endPos  ,  float time  ){
@@ -42,7 +42,7 @@ public class start : MonoBehaviour
 	}
     
     public virtual void  tapf (){
-		if (npos == (int)100) {
+		if (npos == 100) {
 			cam.transform.localPosition = new Vector3((float)0,
 				(float)4.2,
 				(float)3);
@@ -53,19 +53,19 @@ public class start : MonoBehaviour
 			scoreb.transform.GetComponent<Animation>().Play("s1");
 			scorev.text = "Score : 0";
 			coinv.text = "Meat : 0";
-			tap.active = (bool)false;
-			rate.active = (bool)false;
-			npos = (int)99;
-			pos = (int)1;
+			tap.active = false;
+			rate.active = false;
+			npos = 99;
+			pos = 1;
 		}
 	}
     
     public virtual void  homef (){
-		if (npos == (int)98) {
-			pos = (int)0;
+		if (npos == 98) {
+			pos = 0;
 			f++;
-			if ((f % (int)2) == (int)0 && f < (int)20) {
-				i = (int)0;
+			if ((f % 2) == 0 && f < 20) {
+				i = 0;
 			}
 			cam.transform.localPosition = new Vector3((float)0,
 				(float)3,
@@ -73,23 +73,23 @@ public class start : MonoBehaviour
 			cam.transform.localRotation = Quaternion.Euler((float)25,
 				(float)180,
 				(float)0);
-			gesturedetection2.p = (int)0;
-			c = (int)0;
-			coinno = (int)0;
+			gesturedetection2.p = 0;
+			c = 0;
+			coinno = 0;
 			bigc.transform.localPosition = new Vector3((float)0,
 				(float)0,
 				(float)0);
 			eric.transform.GetComponent<Animation>().CrossFade("idle");
 			transform.position = new Vector3((float)0, (float)0, (float)200);
 			scorev.text = "HighScore : " +PlayerPrefs.GetInt("Ghs",
-				(int)0);
+				0);
 			coinv.text = "Total Coin : " +PlayerPrefs.GetInt("tc",
-				(int)0);
-			tap.active = (bool)true;
-			home.active = (bool)false;
-			rate.active = (bool)true;
-			speed = (int)20;
-			npos = (int)100;
+				0);
+			tap.active = true;
+			home.active = false;
+			rate.active = true;
+			speed = 20;
+			npos = 100;
 			GetComponent<AudioSource>().PlayOneShot(s);
 		}
 	}
@@ -99,38 +99,38 @@ public class start : MonoBehaviour
 	}
     
     public virtual void  Start (){
-		f = (int)0;
-		i = (int)0;
-		pos = (int)0;
+		f = 0;
+		i = 0;
+		pos = 0;
 		cam.transform.localPosition = new Vector3((float)0,
 			(float)3,
 			(float)13);
 		cam.transform.localRotation = Quaternion.Euler((float)25,
 			(float)180,
 			(float)0);
-		gesturedetection2.p = (int)0;
-		c = (int)0;
-		coinno = (int)0;
+		gesturedetection2.p = 0;
+		c = 0;
+		coinno = 0;
 		bigc.transform.localPosition = new Vector3((float)0,
 			(float)0,
 			(float)0);
 		eric.transform.GetComponent<Animation>().CrossFade("idle");
 		scorev.text = "High Score : " +PlayerPrefs.GetInt("Ghs",
-			(int)0);
+			0);
 		coinv.text = "Total Meat : " +PlayerPrefs.GetInt("tc",
-			(int)0);
-		tap.active = (bool)true;
-		home.active = (bool)false;
-		rate.active = (bool)true;
-		speed = (int)20;
-		npos = (int)100;
+			0);
+		tap.active = true;
+		home.active = false;
+		rate.active = true;
+		speed = 20;
+		npos = 100;
 		GetComponent<AudioSource>().PlayOneShot(s);
 	}
     
     public virtual void  Update (){
-		if (pos == (int)1) {
+		if (pos == 1) {
 			n = (int)(transform.position.z / 300);
-			if (n > c && speed < (int)40) {
+			if (n > c && speed < 40) {
 				c = n;
 				speed++;
 			}
@@ -139,19 +139,19 @@ public class start : MonoBehaviour
 			hs = (int)transform.position.z;
 		}
 		else {
-			if (pos == (int)2) {
-				if (npos == (int)2) {
-					bear.s = (int)0;
+			if (pos == 2) {
+				if (npos == 2) {
+					bear.s = 0;
 					scoreb.transform.GetComponent<Animation>().Play("s2");
 					if (!(PlayerPrefs.GetInt("Ghs",
-						(int)0) >= hs)) {
+						0) >= hs)) {
 						PlayerPrefs.SetInt("Ghs", (int)hs);
 					}
 					PlayerPrefs.SetInt("tc",
 						PlayerPrefs.GetInt("tc",
-							(int)0) + coinno);
-					home.gameObject.active = (bool)true;
-					npos = (int)98;
+							0) + coinno);
+					home.gameObject.active = true;
+					npos = 98;
 				}
 			}
 		}
