@@ -177,7 +177,7 @@ public class Game {
 		var buttons = string.Join(",", new[] { tap, rate, home }.Where(b => b.active).Select(b => b.name));
 		var p = player.transform.position;
 		var s = (cut.activeInHierarchy ? $"intro {cutcam.current} | " : "")
-			+ $"{score.text} | {meat.text} | buttons: {buttons} | eric: {eric.current} | lane {gesturedetection2.p} x {p.x:0.0} z {p.z:0.0}"
+			+ $"{score.text} | {meat.text} | buttons: {buttons} | eric: {eric.current} | lane {gesturedetection2.lane} x {p.x:0.0} z {p.z:0.0}"
 			+ $" | sounds: {string.Join(",", AudioSource.played)} | sky: {camera.GetComponent<Skybox>().material?.name} | fps {fpsText.text}"
 			+ $" | viewer {viewer.position} {allosaurus.current}"
 			+ (Application.openedURL != null ? " | url: " + Application.openedURL : "") + (Application.quitting ? " | quit" : "");

@@ -72,7 +72,7 @@ public class JobTests {
 		Assert.Contains("buttons: home", g.Run("frames 3"));
 		Assert.Equal((int)Z(g.player), PlayerPrefs.GetInt("Ghs", 0));
 		Assert.Equal(1, PlayerPrefs.GetInt("tc", 0));
-		Assert.Equal(0, bear.s);
+		Assert.Equal(0, bear.speed);
 		Assert.Equal("idle", g.bear.GetComponent<bear>().an.GetComponent<Animation>().current);
 		PlayerPrefs.SetInt("Ghs", 10000);
 		g.Run("home");

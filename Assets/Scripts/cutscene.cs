@@ -21,7 +21,7 @@ public class cutscene : MonoBehaviour {
 	public cutscene() {
 	}
 
-	public virtual IEnumerator b() {
+	public virtual IEnumerator sequence() {
 		yield return new WaitForSeconds(2.8f);
 		d1.parent = plane.transform;
 		d2.parent = plane.transform;
@@ -57,7 +57,7 @@ public class cutscene : MonoBehaviour {
 		{
 			copter.GetComponent<Animation>().Play("copter");
 			plane.GetComponent<Animation>().Play("plane");
-			StartCoroutine(b());
+			StartCoroutine(sequence());
 			p += 1;
 		}
 	}

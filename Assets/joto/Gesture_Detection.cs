@@ -15,7 +15,7 @@ public class gesturedetection2 : MonoBehaviour
     public Transform eric;
     public Transform bigc;
 	[System.NonSerialized]
-    public static int p = 0;
+    public static int lane = 0;
     
     public bool moving = false;
     
@@ -25,7 +25,7 @@ public class gesturedetection2 : MonoBehaviour
     
     public virtual void  updateSwipe ( bool right  ){
 		if (right) {
-			p++;
+			lane++;
 			StartCoroutine(jumpObject(transform,
 				transform.position,
 				new Vector3(((float)(transform.position.x + (float)3.5)),
@@ -34,7 +34,7 @@ public class gesturedetection2 : MonoBehaviour
 				(float)0.1));
 		}
 		else {
-			p--;
+			lane--;
 			StartCoroutine(jumpObject(transform,
 				transform.position,
 				new Vector3(((float)(transform.position.x - (float)3.5)),
@@ -61,7 +61,7 @@ public class gesturedetection2 : MonoBehaviour
     
     public virtual void  Update (){
 		if (start.npos == 1) {
-			p = 0;
+			lane = 0;
 		}
 		if (Input.touchCount > 0 && start.pos == 1) {
 			Touch touch = Input.touches[0];
@@ -110,7 +110,7 @@ public class gesturedetection2 : MonoBehaviour
 						}
 					}
 				}
-				if (p >= 0) {
+				if (lane >= 0) {
 					if (!(Mathf.Abs(((float)(touch.position.y - startPos.y))) >= comfortZoneHorizontalSwipe)) {
 						if (!(swipeDist <= minSwipeDistance)) {
 							if (!(Mathf.Sign(((float)(touch.position.x - startPos.x))) >= (float)0)) {
@@ -122,7 +122,7 @@ public class gesturedetection2 : MonoBehaviour
 						}
 					}
 				}
-				if (p <= 0) {
+				if (lane <= 0) {
 					if (!(Mathf.Abs(((float)(touch.position.y - startPos.y))) >= comfortZoneHorizontalSwipe)) {
 						if (!(swipeDist <= minSwipeDistance)) {
 							if (!(Mathf.Sign(((float)(touch.position.x - startPos.x))) <= (float)0)) {

@@ -3,12 +3,12 @@ using System.Collections;
 [System.Serializable]
 public class bear : MonoBehaviour
 {
-	[System.NonSerialized]	public static int s = 0;
+	[System.NonSerialized]	public static int speed = 0;
 	public Transform an;
 	public bool once = false;
 	
 	public virtual void  Start (){
-		s = 3;
+		speed = 3;
 		once = true;
 	}
 	
@@ -27,10 +27,10 @@ public class bear : MonoBehaviour
 	
 	public virtual void  Update (){
 		if (start.pos == 2 && once) {
-			s = 0;
+			speed = 0;
 			an.transform.GetComponent<Animation>().CrossFade("idle");
 			once = false;
 		}
-		transform.Translate(Vector3.forward * Time.deltaTime * ((float)s));
+		transform.Translate(Vector3.forward * Time.deltaTime * speed);
 	}
 }

@@ -73,7 +73,7 @@ public class start : MonoBehaviour
 			cam.transform.localRotation = Quaternion.Euler((float)25,
 				(float)180,
 				(float)0);
-			gesturedetection2.p = 0;
+			gesturedetection2.lane = 0;
 			c = 0;
 			coinno = 0;
 			bigc.transform.localPosition = new Vector3((float)0,
@@ -108,7 +108,7 @@ public class start : MonoBehaviour
 		cam.transform.localRotation = Quaternion.Euler((float)25,
 			(float)180,
 			(float)0);
-		gesturedetection2.p = 0;
+		gesturedetection2.lane = 0;
 		c = 0;
 		coinno = 0;
 		bigc.transform.localPosition = new Vector3((float)0,
@@ -141,7 +141,7 @@ public class start : MonoBehaviour
 		else {
 			if (pos == 2) {
 				if (npos == 2) {
-					bear.s = 0;
+					bear.speed = 0;
 					scoreb.transform.GetComponent<Animation>().Play("s2");
 					if (!(PlayerPrefs.GetInt("Ghs",
 						0) >= hs)) {
