@@ -170,7 +170,7 @@ public class JobTests {
 	[Fact]
 	public void TilesSpawnAheadGoWhenPassedAndResetAtHome() {
 		var g = Running();
-		while (With<killerrain>().Length < 2)
+		for (var n = 0; n < 100 && With<killerrain>().Length < 2; n++)
 			g.Run("frames 1");
 		var first = Game.Find("tile1");
 		Assert.Equal(new[] { 0f, 400f }, With<killerrain>().Select(Z));
